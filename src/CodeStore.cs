@@ -1,0 +1,10 @@
+using Owf.Controls;
+namespace zAngA
+{
+    class CodeStore
+    {
+        public CodeStore()
+        {
+        }
+    }
+}
