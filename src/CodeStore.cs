@@ -1,4 +1,3 @@
-using Owf.Controls;
 namespace zAngA
 {
     class CodeStore

@@ -94,9 +94,10 @@ namespace zAngA
                 {
                     Program.f_Main.sysTray.ShowInSysTray = false;
                     result.SearchResults = null;
-                    // On failure the result is not added to Res.Results, so the error text stays
-                    // only on this local result.
+                    // On failure the result still goes to Res.Results, holding the translation and
+                    // the error text.
                     result.TranslationResult += "\n\n Error while searching:\n\n " + ex.Message;
+                    Res.Results.Add(result);
                 }
             }
             else

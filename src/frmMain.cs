@@ -7,7 +7,6 @@ namespace zAngA
     using System.Drawing;
     using System.Windows.Forms;
 
-    using Gapi.Language.Terms;
     using System.Linq;
     using zAngA.Properties;
     using GAPI;
@@ -85,6 +84,7 @@ namespace zAngA
                               "There are no settings selected!\n\nPlease make the desired selections.",
                               5, frmNotification.IconToDisplay.Remove, false,null,String.Empty);
                     frmSettings myfrmSettings = new frmSettings();
+                    myfrmSettings.Show();
                 }
             }
 
@@ -113,8 +113,6 @@ namespace zAngA
         internal void DoIt(string Term)
         {
             String text = String.Empty;
-            // The tray icon is hidden whenever a lookup starts.
-            sysTray.ShowInSysTray = false;
             // A null or empty term starts no fetch.
             if (!String.IsNullOrEmpty(Term))
             {

@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Gapi.Language;
+using Xunit;
+
+namespace zAngA.Tests
+{
+    public class FormTests
+    {
+        // Answers the modal box that Res.InputBox opens, as a user would.
+        private static string AnswerInputBox(string text, string button)
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                InputForm box = Application.OpenForms.OfType<InputForm>().FirstOrDefault();
+                if (box == null)
+                    return;
+                timer.Stop();
+                box.Controls["txtTerm"].Text = text;
+                Ui.Click(box, button);
+            };
+            timer.Start();
+            string answer = Res.InputBox(string.Empty);
+            timer.Dispose();
+            return answer;
+        }
+
+        [Fact]
+        public void InputBoxHandsOverTheTextOnOkOnly()
+        {
+            Ui.Run(() =>
+            {
+                Assert.Equal("good morning", AnswerInputBox("good morning", "btnOK"));
+                Assert.Equal(string.Empty, AnswerInputBox("good morning", "btnCancel"));
+            });
+        }
+
+        [Fact]
+        public void HistoryRepeatsTheChosenTerm()
+        {
+            Ui.Run(() =>
+            {
+                Res.History = new List<string> { "hello world", "good morning" };
+                frmHistory history = new frmHistory();
+                history.Show();
+                ListBox list = (ListBox)history.Controls["lstHistory"];
+                Assert.Equal(new object[] { "hello world", "good morning" }, list.Items.Cast<object>());
+                list.SelectedIndex = 1;
+                Ui.Click(history, "btnRepeat");
+                Assert.Equal("good morning", Program.f_Main.RepeatHistory);
+                Assert.Contains("German: gut morgen", Ui.Notification("good morning").NotificationText);
+                Assert.True(history.IsDisposed);
+                Assert.Equal("good morning", Res.History[0]);
+            });
+        }
+
+        [Fact]
+        public void SettingsSaveKeepsTheChoiceAndCancelDropsIt()
+        {
+            Ui.Run(() =>
+            {
+                byte[] shipped = File.ReadAllBytes("Settings.bin");
+                try
+                {
+                    frmSettings form = new frmSettings();
+                    form.Show();
+                    ((CheckBox)form.Controls["chkSearch"]).Checked = false;
+                    ((CheckedListBox)form.Controls["lstTargets"]).SetItemChecked(Lang.LangList.IndexOf(Language.Spanish), true);
+                    Ui.Click(form, "btnSave");
+                    Assert.False(Res.ZangaSettings.UseSearch);
+                    Settings saved = Res.LoadSettings();
+                    Assert.False(saved.UseSearch);
+                    Assert.True(saved.UseTranslation);
+                    Assert.Equal(new[] { Language.French, Language.German, Language.Greek, Language.Spanish }, saved.TargetLanguages.ToArray());
+
+                    form = new frmSettings();
+                    form.Show();
+                    ((CheckBox)form.Controls["chkSearch"]).Checked = true;
+                    Ui.Click(form, "btnCancel");
+                    Assert.False(Res.ZangaSettings.UseSearch);
+                    Assert.False(Res.LoadSettings().UseSearch);
+
+                    Program.f_Main.DoIt("hello");
+                    frmNotification shown = Ui.Notification("hello");
+                    Assert.Null(shown.myLinkList);
+                    Assert.Contains("Spanish: hola", shown.NotificationText);
+                }
+                finally
+                {
+                    File.WriteAllBytes("Settings.bin", shipped);
+                }
+            });
+        }
+    }
+}

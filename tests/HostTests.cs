@@ -1,0 +1,63 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace zAngA.Tests
+{
+    public class HostTests
+    {
+        // Selects the text in another window, gives that window the focus and pushes the pointer
+        // into the top-left corner.
+        private static void SelectAndPushIntoCorner(string text)
+        {
+            Form editor = new Form { Text = "editor" };
+            TextBox box = new TextBox { Text = text, Width = 250 };
+            editor.Controls.Add(box);
+            editor.Show();
+            Ui.Pump(300);
+            box.Focus();
+            box.SelectAll();
+            Res.BringWindowToFront(editor.Handle);
+            Ui.Xdotool("mousemove 300 300");
+            Ui.Xdotool("mousemove 0 0");
+        }
+
+        [Fact]
+        public void CornerLooksUpTheSelectionAndRefusesLongOnes()
+        {
+            Ui.Run(() =>
+            {
+                Clipboard.SetText("kept");
+                SelectAndPushIntoCorner("good morning");
+                Assert.Contains("French: bon matin", Ui.Notification("good morning").NotificationText);
+                Assert.Equal("kept", Clipboard.GetText());
+
+                SelectAndPushIntoCorner(new string('a', 141));
+                frmNotification refused = Ui.WaitFor(() => Res.Notifications.FirstOrDefault(n => n.NotificationText.StartsWith("Selection is too big!")));
+                Assert.Contains("You selected 141 characters", refused.NotificationText);
+                Ui.Pump(500);
+                Assert.Empty(Res.Results);
+                Assert.DoesNotContain(Res.Notifications, n => n.Term == new string('a', 141));
+            });
+        }
+
+        [Fact]
+        public void EscapeHidesTheNewestNotificationWhileHotKeysAreOn()
+        {
+            Ui.Run(() =>
+            {
+                Res.Notify("zAngA!", "older", 120, frmNotification.IconToDisplay.Information, true, null, "older");
+                Res.Notify("zAngA!", "newer", 120, frmNotification.IconToDisplay.Information, true, null, "newer");
+                Ui.Pump(300);
+                Ui.Xdotool("keydown Escape");
+                Ui.Xdotool("keyup Escape");
+                Assert.Equal(new[] { "older" }, Res.Notifications.Select(n => n.Term));
+
+                Res.ZangaSettings.UseSpecialKeys = false;
+                Ui.Xdotool("keydown Escape");
+                Ui.Xdotool("keyup Escape");
+                Assert.Equal(new[] { "older" }, Res.Notifications.Select(n => n.Term));
+            });
+        }
+    }
+}
