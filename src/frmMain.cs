@@ -80,6 +80,8 @@ namespace zAngA
                 this.Hide();
                 if (Res.ZangaSettings == null)
                 {
+                    // Empty settings until the user saves, since the notice and the hot keys read them.
+                    Res.ZangaSettings = new Settings();
                     Res.Notify(Application.ProductName,
                               "There are no settings selected!\n\nPlease make the desired selections.",
                               5, frmNotification.IconToDisplay.Remove, false,null,String.Empty);
