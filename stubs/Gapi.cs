@@ -95,7 +95,7 @@ namespace Gapi.Search
             if (words.Length == 0)
                 throw new ArgumentException("The query holds no word.");
             List<SearchResult> items = Pages
-                .Where(p => words.All(w => Regex.Matches(p[0] + " " + p[2], Word).Cast<Match>().Any(m => string.Equals(m.Value, w, StringComparison.OrdinalIgnoreCase))))
+                .Where(p => words.All(new HashSet<string>(Regex.Matches(p[0] + " " + p[2], Word).Cast<Match>().Select(m => m.Value), StringComparer.OrdinalIgnoreCase).Contains))
                 .Take(8)
                 .Select(p => new SearchResult { Title = Markup(p[0], words), Url = p[1], Content = Markup(p[2], words) })
                 .ToList();
