@@ -424,6 +424,9 @@ namespace zAngA
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMain));
             this.myNotifyIcon = new System.Windows.Forms.NotifyIcon(this.components);
+            // Mono's NotifyIcon(IContainer) does not join the container: without this the icon is not
+            // disposed with the form, and hiding it from its finalizer at exit crashes or hangs Mono.
+            this.components.Add(this.myNotifyIcon);
             this.myContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.menuExecuteManual = new System.Windows.Forms.ToolStripMenuItem();
             this.menuHistory = new System.Windows.Forms.ToolStripMenuItem();
