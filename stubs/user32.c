@@ -1,6 +1,10 @@
 /* Stand-in for the few functions of Windows' user32.dll and kernel32.dll that zAngA! calls, done on
    X11 for Mono, which looks for libuser32.so and libkernel32.so beside the exe (the build makes both
-   from this file). Window handles are X window ids; this file uses a display connection of its own. */
+   from this file). Window handles are X window ids; this file uses a display connection of its own.
+   ReleaseCapture: Mono holds a pressed control's capture, which only Mono can let go, so it calls a
+   callback that the managed part of the stubs (User32.cs) hands over once with SetReleaseCapture.
+   Dragging by the caption (WM_NCLBUTTONDOWN) grabs the pointer on this file's connection until the
+   button is up, as Windows' move loop does: the button release ends the drag, not in the program. */
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>
 #include <X11/keysym.h>
@@ -83,13 +87,15 @@ int AttachThreadInput(unsigned int attach, unsigned int to, int on) { (void)atta
 
 unsigned int GetCurrentThreadId(void) { return (unsigned int)syscall(SYS_gettid); }
 
+static void (*release_capture)(void);
+
+void SetReleaseCapture(void (*release)(void)) { release_capture = release; }
+
 int ReleaseCapture(void)
 {
-    XErrorHandler old;
-    if (!begin(&old))
+    if (!release_capture)
         return 0;
-    XUngrabPointer(dpy, CurrentTime);
-    end(old);
+    release_capture();
     return 1;
 }
 
@@ -160,7 +166,9 @@ static void copy(void)
         usleep(10000);
 }
 
-/* WM_NCLBUTTONDOWN on the caption: the top-level window follows the pointer until button 1 is up. */
+/* WM_NCLBUTTONDOWN on the caption: the top-level window follows the pointer until button 1 is up,
+   while this connection holds the pointer (after the program's own grab, just let go, has reached
+   the server: another connection's requests may be read first). */
 static void move(Window hwnd)
 {
     Window top = toplevel(hwnd), root, child;
@@ -169,6 +177,9 @@ static void move(Window hwnd)
     unsigned int mask;
     if (failed || !XGetWindowAttributes(dpy, top, &a))
         return;
+    for (int i = 0; i < 100 && XGrabPointer(dpy, DefaultRootWindow(dpy), False, 0, GrabModeAsync, GrabModeAsync,
+                                            None, None, CurrentTime) != GrabSuccess; i++)
+        usleep(1000);
     XQueryPointer(dpy, DefaultRootWindow(dpy), &root, &child, &x, &y, &wx, &wy, &mask);
     int dx = a.x - x, dy = a.y - y;
     while (!failed && (mask & Button1Mask)) {
@@ -178,6 +189,7 @@ static void move(Window hwnd)
         XQueryPointer(dpy, DefaultRootWindow(dpy), &root, &child, &x, &y, &wx, &wy, &mask);
     }
     XMoveWindow(dpy, top, x + dx, y + dy);
+    XUngrabPointer(dpy, CurrentTime);
 }
 
 int SendMessage(unsigned long hwnd, unsigned int msg, int wparam, void *lparam)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -92,6 +93,24 @@ namespace zAngA.Tests
                 {
                     File.WriteAllBytes("Settings.bin", shipped);
                 }
+            });
+        }
+
+        [Fact]
+        public void DraggingANotificationByItsPanelMovesItAndKeepsIt()
+        {
+            Ui.Run(() =>
+            {
+                Program.f_Main.DoIt("hello world");
+                frmNotification shown = Ui.Notification("hello world");
+                Ui.Pump(500);
+                Point start = shown.Location;
+                int x = start.X + shown.Width - 80, y = start.Y + 45;
+                Ui.Xdotool(string.Format("mousemove {0} {1} mousedown 1 sleep 0.3 mousemove {2} {3} sleep 0.3 mouseup 1", x, y, x - 200, y - 150));
+                Ui.Pump(1000);
+                Assert.Equal(new Point(start.X - 200, start.Y - 150), shown.Location);
+                Assert.True(shown.Visible);
+                Assert.Contains(shown, Res.Notifications);
             });
         }
     }

@@ -102,7 +102,9 @@ namespace zAngA.Tests
         /// <summary>Drives the X display the way a user does, while the program keeps running.</summary>
         internal static void Xdotool(string arguments)
         {
-            Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }).WaitForExit();
+            Process xdotool = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false });
+            while (!xdotool.HasExited)
+                Pump(20);
             Pump(200);
         }
 
