@@ -4,7 +4,8 @@
    ReleaseCapture: Mono holds a pressed control's capture, which only Mono can let go, so it calls a
    callback that the managed part of the stubs (User32.cs) hands over once with SetReleaseCapture.
    Dragging by the caption (WM_NCLBUTTONDOWN) grabs the pointer on this file's connection until the
-   button is up, as Windows' move loop does: the button release ends the drag, not in the program. */
+   button is up, as Windows' move loop does: the button release ends the drag and never reaches the
+   program. */
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>
 #include <X11/keysym.h>
@@ -167,8 +168,8 @@ static void copy(void)
 }
 
 /* WM_NCLBUTTONDOWN on the caption: the top-level window follows the pointer until button 1 is up,
-   while this connection holds the pointer (after the program's own grab, just let go, has reached
-   the server: another connection's requests may be read first). */
+   while this connection holds the pointer. The grab is tried for a moment: the program let its own
+   go on another connection, whose request the server may not have read yet. */
 static void move(Window hwnd)
 {
     Window top = toplevel(hwnd), root, child;
