@@ -67,9 +67,10 @@ namespace zAngA
             Settings sett = new Settings();
             try
             {
-                System.IO.FileStream stream = new System.IO.FileStream("Settings.bin", System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                sett = formatter.Deserialize(stream) as Settings;
-                stream.Close();
+                using (System.IO.FileStream stream = new System.IO.FileStream("Settings.bin", System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                {
+                    sett = formatter.Deserialize(stream) as Settings;
+                }
             }
             catch (Exception exc)
             {
@@ -86,7 +87,7 @@ namespace zAngA
             string sLine = "";
             foreach (string part in words)
             {
-                if (sLine.Length > maxLength || sLine.Length + part.Length > maxLength)
+                if (sLine.Length > 0 && (sLine.Length > maxLength || sLine.Length + part.Length > maxLength))
                 {
                     outList.Add(sLine);
                     sLine = "";
@@ -318,9 +319,15 @@ namespace zAngA
                 ClipFiles = null;
             }
             else if (ClipImage != null)
+            {
                 Clipboard.SetImage(ClipImage);
+                ClipImage = null;
+            }
             else if (ClipAudio != System.IO.Stream.Null)
+            {
                 Clipboard.SetAudio(ClipAudio);
+                ClipAudio = System.IO.Stream.Null;
+            }
             return;
         }
         #endregion
@@ -358,8 +365,8 @@ namespace zAngA
                     ShowBalloon(Application.ProductName, string.Format("Please wait for translation/search of \n\n {0}\n", test));
                     Threads.FetchDataParameter = test;
                     Threads.FetchData();
-                    RestoreClipboardData();
                 }
+                RestoreClipboardData();
                 return;
             }
 
@@ -397,7 +404,7 @@ namespace zAngA
         internal static void GetClipTextChrome()
         {
             string test = Clipboard.GetText();
-            if (!string.IsNullOrEmpty(test) )
+            if (!string.IsNullOrEmpty(test) && SelectionIsValid(test))
             {
                 ShowBalloon(Application.ProductName, string.Format("Please wait for translation/search of \n\n {0}\n", test));
                 Threads.FetchDataParameter = test;

@@ -15,20 +15,19 @@ namespace zAngA
 
         private static string param = "";
         /// <summary>
-        /// Parameterless delegate, so the search term travels through FetchDataParameter instead of
-        /// a thread argument.
+        /// The thread gets the term that FetchDataParameter holds when FetchData starts it.
         /// </summary>
-        private static ThreadStart tsFetchData = new ThreadStart(codeFetchData);
+        private static ParameterizedThreadStart tsFetchData = new ParameterizedThreadStart(codeFetchData);
 
         /// <summary>
         /// Starts the data fetching thread.
         /// </summary>
         internal static void FetchData()
         {
-            // Each call starts a new thread that reads the shared parameter when it runs, so
-            // setting the parameter again before it starts changes the term it uses.
+            // Each call starts a new thread with the term set now, so setting the parameter again
+            // for the next fetch does not change the term of this one.
             Thread mythread = new Thread(tsFetchData);
-            mythread.Start();
+            mythread.Start(FetchDataParameter);
         }
         /// <summary>
         /// Parameter to overcome the single thread procedure arguments.
@@ -38,10 +37,10 @@ namespace zAngA
             get { return param; }
             set { param = value; }
         }
-        private static void codeFetchData()
+        private static void codeFetchData(object term)
         {
             Result result = new Result();
-            result.Term = FetchDataParameter;
+            result.Term = (string)term;
             // Newest term goes first; duplicates are kept, so repeating a term pushes older ones
             // out.
             Res.History.Insert(0, result.Term);
@@ -55,7 +54,7 @@ namespace zAngA
                 foreach (Gapi.Language.Language lang in Res.ZangaSettings.TargetLanguages)
                 {
                     // Each target language gets its own line, translated from the native language.
-                    str_results += Environment.NewLine + lang + ": " + Res.Translate(FetchDataParameter, Res.ZangaSettings.NativeLanguage, lang);
+                    str_results += Environment.NewLine + lang + ": " + Res.Translate(result.Term, Res.ZangaSettings.NativeLanguage, lang);
                 }
                 Res.LastQuery = result.Term;
             }

@@ -350,6 +350,7 @@ namespace zAngA
             this.imgDonate.MouseEnter -= new EventHandler(this.imgDonate_MouseEnter);
             this.imgDonate.MouseLeave -= new EventHandler(this.imgDonate_MouseLeave);
             this.imgDonate.Click -= new EventHandler(this.imgDonate_Click);
+            this.ShowTimer.Enabled = false;
             this.HideTimer.Enabled = true;
         }
 
@@ -386,7 +387,7 @@ namespace zAngA
             }
             else
             {
-                this.ShowTimer.Enabled = false;
+                this.HideTimer.Enabled = false;
                 base.Close();
             }
         }

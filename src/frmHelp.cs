@@ -142,6 +142,7 @@ namespace zAngA
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            this.ShowTimer.Enabled = false;
             this.HideTimer.Enabled = true;
         }
 
@@ -171,7 +172,7 @@ namespace zAngA
             }
             else
             {
-                this.ShowTimer.Enabled = false;
+                this.HideTimer.Enabled = false;
                 base.Close();
             }
         }

@@ -74,6 +74,7 @@ namespace zAngA
                 sysTray.Dispose();
                 sysTray = null;
                 Application.Exit();
+                return;
             }
             else
             {
@@ -234,6 +235,7 @@ namespace zAngA
                 {
                     upperLeftCornerIsONToolStripMenuItem.Image = Resources.CheckIcon.ToBitmap();
                     upperLeftCornerOFFToolStripMenuItem.Image =null;
+                    HookManager.MouseMove -= Res.HookManager_MouseMove;
                     HookManager.MouseMove += Res.HookManager_MouseMove;
                 }
                 else
@@ -384,9 +386,9 @@ namespace zAngA
                     if (Res.Notifications.Count != 0)
                     {
 						Res.ArrangeNotifications();
-						// A browser opens only when the link list holds a Wikipedia result.
-						// Otherwise W does nothing.
-						if(!String.IsNullOrEmpty(Res.GetFirstWikipediaResult(Res.Notifications.Last().myLinkList)))
+						// A browser opens only when the notice has a link list holding a Wikipedia
+						// result. Otherwise W does nothing.
+						if(Res.Notifications.Last().myLinkList != null && !String.IsNullOrEmpty(Res.GetFirstWikipediaResult(Res.Notifications.Last().myLinkList)))
 							{
 								Process.Start(Res.GetFirstWikipediaResult(Res.Notifications.Last().myLinkList));
 							}
@@ -398,9 +400,9 @@ namespace zAngA
 				if (Res.Notifications.Count != 0)
                     {
 						Res.ArrangeNotifications();
-						// A notification may hold fewer than nine links, so a digit beyond the
-						// list length is ignored rather than indexing out of range.
-						if (No <= Res.Notifications.Last().myLinkList.Count)
+						// A notification may hold no link list or fewer than nine links, so a digit
+						// beyond the list length is ignored rather than indexing out of range.
+						if (Res.Notifications.Last().myLinkList != null && No <= Res.Notifications.Last().myLinkList.Count)
 							Process.Start(Res.Notifications.Last().myLinkList[No - 1].URL);
                     }
 			}

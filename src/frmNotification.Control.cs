@@ -458,8 +458,10 @@ namespace zAngA
 
         private void CopyTranslationToClipboard()
         {
-            // Clipboard.SetText throws on null or empty text, so this needs a non-empty
-            // NotificationText.
+            // Clipboard.SetText throws on null or empty text, so a notice without text copies
+            // nothing.
+            if(string.IsNullOrEmpty(NotificationText))
+                return;
             Clipboard.SetText(NotificationText);
             Res.Notify(Application.ProductName, "Copied to clipboard!", 5, frmNotification.IconToDisplay.Positive, false, null, null);
         }
@@ -472,6 +474,7 @@ namespace zAngA
             if(myLinkList.Count == 0 && NotificationText == string.Empty)
             {
                 ShowIcon = IconToDisplay.Cancel;
+                IconToShow.Image = IL.Images[(int)ShowIcon];
                 lblText.Text = "Nothing to show!";
                 Width = 200;
             }

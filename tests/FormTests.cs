@@ -97,6 +97,43 @@ namespace zAngA.Tests
         }
 
         [Fact]
+        public void AboutClosesWhenClickedWhileFadingIn()
+        {
+            Ui.Run(() =>
+            {
+                Ui.Menu("menuAbout");
+                frmAbout about = Application.OpenForms.OfType<frmAbout>().Single();
+                Control background = about.Controls.Find("BGLabel", true)[0];
+                double opacityAtClick = -1;
+                background.Click += (s, e) => opacityAtClick = about.Opacity;
+                Point at = background.PointToScreen(new Point(background.Width - 20, background.Height - 10));
+                Ui.Xdotool(string.Format("mousemove {0} {1} click 1", at.X, at.Y));
+                Ui.Pump(2000);
+                Assert.InRange(opacityAtClick, 0, 0.9);
+                Assert.True(about.IsDisposed);
+            });
+        }
+
+        [Fact]
+        public void RightClickOnANoticeWithoutTextCopiesNothing()
+        {
+            Ui.Run(() =>
+            {
+                Clipboard.SetText("kept");
+                Res.ZangaSettings.UseTranslation = false;
+                Program.f_Main.DoIt("hello coffee");
+                frmNotification shown = Ui.Notification("hello coffee");
+                Ui.Pump(500);
+                Control text = shown.Controls.Find("lblText", true)[0];
+                Assert.Equal("Nothing to show!", text.Text);
+                Point at = text.PointToScreen(new Point(10, 5));
+                Assert.Equal(0, Ui.Errors(() => Ui.Xdotool(string.Format("mousemove {0} {1} mousedown 3 sleep 0.2 mouseup 3", at.X, at.Y))));
+                Assert.Equal("kept", Clipboard.GetText());
+                Assert.DoesNotContain(Res.Notifications, n => n.NotificationText == "Copied to clipboard!");
+            });
+        }
+
+        [Fact]
         public void DraggingANotificationByItsPanelMovesItAndKeepsIt()
         {
             Ui.Run(() =>

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -47,6 +48,10 @@ namespace zAngA.Tests
                     }
                     finally
                     {
+                        // Off every window first: Mono hands pointer events over a closed notice's
+                        // dead twin (NOTES) to the disposed notice, whose exception spoils the tests
+                        // that follow.
+                        Xdotool("mousemove 640 100");
                         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Program.f_Main).ToList())
                             form.Close();
                         Res.Notifications.Clear();
@@ -111,6 +116,39 @@ namespace zAngA.Tests
         internal static void Click(Form form, string button)
         {
             ((Button)form.Controls[button]).PerformClick();
+        }
+
+        /// <summary>Clicks an entry of the tray icon's menu.</summary>
+        internal static void Menu(string item)
+        {
+            ((ToolStripMenuItem)typeof(frmMain).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Program.f_Main)).PerformClick();
+        }
+
+        /// <summary>
+        /// Runs the action and returns how many exceptions its handlers let out meanwhile: those
+        /// WinForms hands to Application.ThreadException, and the error dialogs the hook stand-in
+        /// shows, which it closes.
+        /// </summary>
+        internal static int Errors(Action action)
+        {
+            int count = 0;
+            ThreadExceptionEventHandler counter = (s, e) => count++;
+            Application.ThreadException += counter;
+            using (System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                watch.Tick += (s, e) =>
+                {
+                    foreach (ThreadExceptionDialog dialog in Application.OpenForms.OfType<ThreadExceptionDialog>().ToList())
+                    {
+                        count++;
+                        dialog.Close();
+                    }
+                };
+                watch.Start();
+                action();
+            }
+            Application.ThreadException -= counter;
+            return count;
         }
     }
 }
