@@ -160,7 +160,7 @@ namespace zAngA
             //lblTitle
             //
             lblTitle.BackColor = Color.Transparent;
-            lblTitle.Font = new Font("Segoe UI", 11.25F, FontStyle.Regular, GraphicsUnit.Point, (byte)WM_NCLBUTTONDOWN);
+            lblTitle.Font = new Font("Segoe UI", 11.25F, FontStyle.Regular, GraphicsUnit.Point, 161);
             lblTitle.LinkColor = Color.White;
             lblTitle.Location = new Point(57, 9);
             lblTitle.Name = "lblTitle";
@@ -175,7 +175,7 @@ namespace zAngA
             //
             lblText.AutoSize = true;
             lblText.BackColor = Color.Transparent;
-            lblText.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, (byte)WM_NCLBUTTONDOWN);
+            lblText.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 161);
             lblText.ForeColor = Color.White;
             lblText.Location = new Point(12, 59);
             lblText.Name = "lblText";
@@ -427,15 +427,13 @@ namespace zAngA
                             TW.Write(NotificationText);
                             TW.Close();
 
-                            string tmpPath = Res.tmpPath.Replace("\\", "\\");
-
                             Process P = null;
                             try
                             {
                                 P = new Process();
 
                                 P.StartInfo.FileName = "notepad";
-                                P.StartInfo.Arguments = tmpPath + "zAngA.txt";
+                                P.StartInfo.Arguments = Res.tmpPath + "zAngA.txt";
 
                                 P.Start();
                             }
