@@ -21,7 +21,7 @@ namespace zAngA
         private ToolTip myTT;
         private myLabel lblPosition;
         private myLabel lblW;
-        private string v;
+        private string checkOutString;
         private IContainer components = null;
 
         public LinkItem()
@@ -33,11 +33,11 @@ namespace zAngA
         {
             get
             {
-                return this.v;
+                return this.checkOutString;
             }
             set
             {
-                this.v = value;
+                this.checkOutString = value;
             }
         }
 
@@ -64,7 +64,7 @@ namespace zAngA
                 }
                 else
                 {
-                    this.linkURL.Text = this._myLink.URL.Substring(0, 0x3b) + "...";
+                    this.linkURL.Text = this._myLink.URL.Substring(0, 59) + "...";
                 }
                 // Tag keeps the full URL, so a click opens or copies the whole address rather than
                 // the shortened text.
@@ -75,7 +75,7 @@ namespace zAngA
                 }
                 else
                 {
-                    this.CheckOutString = this._myLink.URL.Substring(0, 0x3b) + "...";
+                    this.CheckOutString = this._myLink.URL.Substring(0, 59) + "...";
                 }
                 this.SetTT();
                 // Title and URL start 2 px right of the position number, whose width depends on
@@ -92,7 +92,7 @@ namespace zAngA
                     this.lblTitle.ForeColor = Color.Gainsboro;
                     this.linkURL.LinkColor = Color.Gainsboro;
                 }
-                if (zAngA.Res.ZangaSettings.UseSpecialKeys)
+                if (Res.ZangaSettings.UseSpecialKeys)
                 {
                     this.myTT.SetToolTip(this.lblPosition, "Press " + this.lblPosition.Text + " to check out\n\n" + this.CheckOutString);
                 }
@@ -112,7 +112,7 @@ namespace zAngA
                     base.Width = (this.lblTitle.Width + this.lblPosition.Width) + 5;
                 }
                 // lblW only changes while this setting is on; it starts hidden.
-                if (zAngA.Res.ZangaSettings.HighLightWikipediaLinks)
+                if (Res.ZangaSettings.HighLightWikipediaLinks)
                 {
                     if (myLink.URL.Contains("wikipedia.org"))
                     {
@@ -190,40 +190,40 @@ namespace zAngA
             this.linkURL.AutoSize = true;
             this.linkURL.ForeColor = Color.White;
             this.linkURL.LinkColor = Color.White;
-            this.linkURL.Location = new Point(0x3d, 20);
+            this.linkURL.Location = new Point(61, 20);
             this.linkURL.Name = "linkURL";
-            this.linkURL.Size = new Size(0x2f, 15);
+            this.linkURL.Size = new Size(47, 15);
             this.linkURL.TabIndex = 1;
             this.linkURL.TabStop = true;
             this.linkURL.Text = "linkURL";
             this.linkURL.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkURL_LinkClicked);
-            this.myTT.AutoPopDelay = 0x4e20;
+            this.myTT.AutoPopDelay = 20000;
             this.myTT.InitialDelay = 500;
             this.myTT.IsBalloon = true;
             this.myTT.ReshowDelay = 100;
             this.myTT.ToolTipIcon = ToolTipIcon.Info;
             this.lblPosition.AutoSize = true;
-            this.lblPosition.Font = new Font("Segoe UI", 12f, FontStyle.Bold, GraphicsUnit.Point, 0xa1);
+            this.lblPosition.Font = new Font("Segoe UI", 12f, FontStyle.Bold, GraphicsUnit.Point, 161);
             this.lblPosition.ForeColor = Color.White;
             this.lblPosition.Location = new Point(1, 1);
             this.lblPosition.Name = "lblPosition";
-            this.lblPosition.Size = new Size(0x40, 0x15);
+            this.lblPosition.Size = new Size(64, 21);
             this.lblPosition.TabIndex = 0;
             this.lblPosition.Text = "lblTitle";
             this.lblTitle.AutoSize = true;
-            this.lblTitle.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0xa1);
+            this.lblTitle.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 161);
             this.lblTitle.ForeColor = Color.White;
-            this.lblTitle.Location = new Point(0x3d, 1);
+            this.lblTitle.Location = new Point(61, 1);
             this.lblTitle.Name = "lblTitle";
-            this.lblTitle.Size = new Size(0x2e, 0x11);
+            this.lblTitle.Size = new Size(46, 17);
             this.lblTitle.TabIndex = 0;
             this.lblTitle.Text = "lblTitle";
             this.lblW.AutoSize = true;
-            this.lblW.Font = new Font("Times New Roman", 12f, FontStyle.Bold, GraphicsUnit.Point, 0xa1);
+            this.lblW.Font = new Font("Times New Roman", 12f, FontStyle.Bold, GraphicsUnit.Point, 161);
             this.lblW.ForeColor = Color.White;
-            this.lblW.Location = new Point(2, 0x16);
+            this.lblW.Location = new Point(2, 22);
             this.lblW.Name = "lblW";
-            this.lblW.Size = new Size(0x18, 0x13);
+            this.lblW.Size = new Size(24, 19);
             this.lblW.TabIndex = 3;
             this.lblW.Text = "W";
             this.lblW.Visible = false;
@@ -234,9 +234,9 @@ namespace zAngA
             base.Controls.Add(this.linkURL);
             base.Controls.Add(this.lblPosition);
             base.Controls.Add(this.lblTitle);
-            base.Font = new Font("Segoe UI", 9f, FontStyle.Regular, GraphicsUnit.Point, 0xa1);
+            base.Font = new Font("Segoe UI", 9f, FontStyle.Regular, GraphicsUnit.Point, 161);
             base.Name = "LinkItem";
-            base.Size = new Size(0x163, 0xad);
+            base.Size = new Size(355, 173);
             this.MouseEnter += new EventHandler(this.LinkItem_MouseEnter);
             base.ResumeLayout(false);
             base.PerformLayout();
