@@ -20,7 +20,7 @@ namespace zAngA
     {
         #region Members
         internal vbAccelerator.Components.Shell.SysTray sysTray;
-        private bool _UpperLeftCorderIsOn;
+        private bool _UpperLeftCornerIsOn;
         private bool ExitFlag = false;
         private String myText = String.Empty;
         private NotifyIcon myNotifyIcon;
@@ -34,7 +34,7 @@ namespace zAngA
         private ToolStripMenuItem menuExit;
         private Timer showResults;
         private ToolStripMenuItem menuHistory;
-        String j;
+        String repeatHistory;
         private ToolStripMenuItem setCornerToolStripMenuItem;
         private ToolStripMenuItem upperLeftCornerIsONToolStripMenuItem;
         private ToolStripMenuItem upperLeftCornerOFFToolStripMenuItem;
@@ -97,7 +97,7 @@ namespace zAngA
             HookManager.KeyDown += HookManager_KeyDown;
             // Going through the property turns the corner on at startup, setting its check mark
             // and attaching the mouse-move hook.
-            this.UpperLeftCorderIsOn = true;
+            this.UpperLeftCornerIsOn = true;
         }
 
         private static bool IsApplicationAlreadyRunning()
@@ -115,7 +115,6 @@ namespace zAngA
         #region Methods
         internal void DoIt(string Term)
         {
-            String text = String.Empty;
             // A null or empty term starts no fetch.
             if (!String.IsNullOrEmpty(Term))
             {
@@ -168,9 +167,9 @@ namespace zAngA
         {
             get
             {
-               return j;
+               return repeatHistory;
             }
-            set{ j=value;}
+            set{ repeatHistory=value;}
         }
         #endregion
              
@@ -219,19 +218,19 @@ namespace zAngA
         }
         #endregion
 
-        #region UpperLeftCorderIsOn
-        private Boolean UpperLeftCorderIsOn
+        #region UpperLeftCornerIsOn
+        private Boolean UpperLeftCornerIsOn
         {
             get
             {
-                return _UpperLeftCorderIsOn;
+                return _UpperLeftCornerIsOn;
             }
             set
             {
-                _UpperLeftCorderIsOn = value;
+                _UpperLeftCornerIsOn = value;
                 // The check icon marks the active menu entry, and the mouse-move hook is attached
                 // only while the corner is on and detached when it is turned off.
-                if (_UpperLeftCorderIsOn)
+                if (_UpperLeftCornerIsOn)
                 {
                     upperLeftCornerIsONToolStripMenuItem.Image = Resources.CheckIcon.ToBitmap();
                     upperLeftCornerOFFToolStripMenuItem.Image =null;
@@ -251,14 +250,14 @@ namespace zAngA
         #region upperLeftCornerIsONToolStripMenuItem_Click
         private void upperLeftCornerIsONToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.UpperLeftCorderIsOn=true;
+            this.UpperLeftCornerIsOn=true;
         }
         #endregion
 
         #region upperLeftCornerOFFToolStripMenuItem_Click
         private void upperLeftCornerOFFToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.UpperLeftCorderIsOn = false;
+            this.UpperLeftCornerIsOn = false;
         }
         #endregion
       
