@@ -298,7 +298,7 @@ namespace zAngA
             // On key down, Escape is marked handled only while notifications are open, so the key
             // is taken for closing them. With no notification open, Escape is left to other
             // programs.
-            if (e.KeyValue == 27 && Res.Notifications.Count!=0)
+            if (e.KeyCode == Keys.Escape && Res.Notifications.Count!=0)
             {
                 e.Handled = true;
             }
@@ -316,9 +316,9 @@ namespace zAngA
             // opens link n-1 of the newest notification, for example 3 or Numpad3 opens
             // myLinkList[2].
             Int32 No=0;
-            switch (e.KeyValue)
+            switch (e.KeyCode)
             {
-                case 123://f12
+                case Keys.F12:
                     // F12 acts only together with Control. A plain F12 is ignored.
                     if ((ModifierKeys & Keys.Control) == Keys.Control)													
                     {
@@ -326,7 +326,7 @@ namespace zAngA
                     }
                     break;
 
-                case 27://escape					
+                case Keys.Escape:
 					if (Res.Notifications.Count > 0)
 					{
 						// Notifications are arranged before Last() is read, the same order used by
@@ -336,52 +336,52 @@ namespace zAngA
 					}
                     break;
 
-                case 49://Number 1
-                case 97://Numpad1
+                case Keys.D1:
+                case Keys.NumPad1:
                      No=1;
                     break;
 
-                case 50://Number 2
-                case 98://Numpad2
+                case Keys.D2:
+                case Keys.NumPad2:
                      No=2;
                     break;
 
-                case 51://Number 3
-                case 99://Numpad3
+                case Keys.D3:
+                case Keys.NumPad3:
                      No=3;
                     break;
 
-                case 52://Number 4
-                case 100://Numpad4
+                case Keys.D4:
+                case Keys.NumPad4:
                      No=4;
                     break;
 
-                case 53://Number 5
-                case 101://Numpad5
+                case Keys.D5:
+                case Keys.NumPad5:
                      No=5;
                     break;
 
-                case 54://Number 6
-                case 102://Numpad6
+                case Keys.D6:
+                case Keys.NumPad6:
                      No=6;
                     break;
 
-                case 55://Number7
-                case 103://Numpad7
+                case Keys.D7:
+                case Keys.NumPad7:
                      No=7;
                     break;
 
-                case 56://Number 8
-                case 104://Numpad8
+                case Keys.D8:
+                case Keys.NumPad8:
                      No=8;
                     break;
 
-                case 57://Number 9
-                case 105://Numpad9
+                case Keys.D9:
+                case Keys.NumPad9:
                      No=9;
                     break;
 
-                case 87://W
+                case Keys.W:
                     if (Res.Notifications.Count != 0)
                     {
 						Res.ArrangeNotifications();
