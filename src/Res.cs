@@ -165,20 +165,18 @@ namespace zAngA
         }
         internal static void ArrangeNotifications()
         {
-            string strWindowName = string.Empty;
             vbAccelerator.Components.Win32.EnumWindows ws = new vbAccelerator.Components.Win32.EnumWindows();
             ws.GetWindows();
-            List<vbAccelerator.Components.Win32.EnumWindowsItem> newList = new List<vbAccelerator.Components.Win32.EnumWindowsItem>();
-            List<IntPtr> AllWindpws = new List<IntPtr>();
+            List<IntPtr> AllWindows = new List<IntPtr>();
             foreach (vbAccelerator.Components.Win32.EnumWindowsItem item in ws.Items)
             {
                 if (WindowExists(item.Handle))
                 {
-                    AllWindpws.Add(item.Handle);
+                    AllWindows.Add(item.Handle);
                 }
             }
             List<frmNotification> Temp = new List<frmNotification>();
-            foreach (IntPtr item in AllWindpws)
+            foreach (IntPtr item in AllWindows)
             {
                 Temp.Insert(0, GetNotification(item));
             }
@@ -259,9 +257,9 @@ namespace zAngA
                 focusedControl = hwnd;
             myHandle = focusedControl;
         }
-        internal static void BringWindowToFront(IntPtr WindowHandler)
+        internal static void BringWindowToFront(IntPtr WindowHandle)
         {
-            SetForegroundWindow(WindowHandler);
+            SetForegroundWindow(WindowHandle);
         }
         #region ==== Clipboard ====
         static string ClipText = string.Empty;
@@ -353,17 +351,17 @@ namespace zAngA
 
             StoreClipboardData();
             SendMessage(myHandle, WM_COPY, 0, null);
-            string test = Clipboard.GetText();
-            if (string.IsNullOrEmpty(test))
+            string selection = Clipboard.GetText();
+            if (string.IsNullOrEmpty(selection))
             {
                 SendKeys.SendWait("^c");
             }
             else
             {
-                if (SelectionIsValid(test))
+                if (SelectionIsValid(selection))
                 {
-                    ShowBalloon(Application.ProductName, string.Format("Please wait for translation/search of \n\n {0}\n", test));
-                    Threads.FetchDataParameter = test;
+                    ShowBalloon(Application.ProductName, string.Format("Please wait for translation/search of \n\n {0}\n", selection));
+                    Threads.FetchDataParameter = selection;
                     Threads.FetchData();
                 }
                 RestoreClipboardData();
@@ -376,13 +374,13 @@ namespace zAngA
                 return;
             }
 
-            test = Clipboard.GetText();
-            if (!string.IsNullOrEmpty(test))
+            selection = Clipboard.GetText();
+            if (!string.IsNullOrEmpty(selection))
             {
-                if (SelectionIsValid(test))
+                if (SelectionIsValid(selection))
                 {
-                    ShowBalloon(Application.ProductName, string.Format("Please wait for translation/search of \n\n {0}\n", test));
-                    Threads.FetchDataParameter = test;
+                    ShowBalloon(Application.ProductName, string.Format("Please wait for translation/search of \n\n {0}\n", selection));
+                    Threads.FetchDataParameter = selection;
                     Threads.FetchData();
                 }
             }
@@ -403,11 +401,11 @@ namespace zAngA
         }
         internal static void GetClipTextChrome()
         {
-            string test = Clipboard.GetText();
-            if (!string.IsNullOrEmpty(test) && SelectionIsValid(test))
+            string selection = Clipboard.GetText();
+            if (!string.IsNullOrEmpty(selection) && SelectionIsValid(selection))
             {
-                ShowBalloon(Application.ProductName, string.Format("Please wait for translation/search of \n\n {0}\n", test));
-                Threads.FetchDataParameter = test;
+                ShowBalloon(Application.ProductName, string.Format("Please wait for translation/search of \n\n {0}\n", selection));
+                Threads.FetchDataParameter = selection;
                 Threads.FetchData();
             }
 
