@@ -46,7 +46,7 @@ namespace zAngA
             Res.History.Insert(0, result.Term);
             // Caps history at ten entries: after an eleventh insert, the oldest one is dropped.
             if (Res.History.Count > 10)
-                Res.History = Res.History.Select(item => item).Take(10).ToList();
+                Res.History = Res.History.Take(10).ToList();
             string str_results = string.Empty;
             if (Res.ZangaSettings.UseTranslation)
             {
