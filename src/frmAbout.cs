@@ -422,11 +422,11 @@ namespace zAngA
         private void linkSendFeedback_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             string mailtoaddress = "mailto:feedback@vendor.example?subject=Hello!&";
-            Process new2 = new Process();
-            new2.StartInfo.FileName = mailtoaddress;
-            new2.StartInfo.UseShellExecute = true;
-            new2.StartInfo.RedirectStandardOutput = false;
-            new2.Start();
+            Process mailClient = new Process();
+            mailClient.StartInfo.FileName = mailtoaddress;
+            mailClient.StartInfo.UseShellExecute = true;
+            mailClient.StartInfo.RedirectStandardOutput = false;
+            mailClient.Start();
         }
     }
 }
