@@ -17,6 +17,8 @@ namespace zAngA
             f_Main = new frmMain();
             
             Application.Run(f_Main);
+            // A start that ends before Run (no Settings.bin) never closes the form: its tray icon goes with it here.
+            f_Main.Dispose();
         }
     }
 }
